@@ -86,17 +86,19 @@ unsigned WlanSetProfile(char *dir, char *guid, unsigned flags, wchar16 *xml, wch
 unsigned WlanSetProfileEapXmlUserData(char *dir, char *guid, wchar16 *profile, unsigned flags, wchar16 *eap,
                                       void *reserved)
 {
+    char *name = utf8(profile);
     if (memcmp(guid, adapter, 16))
         return 87;
-    if (access(path(dir, utf8(profile), ".xml"), F_OK))
+    if (access(path(dir, name, ".xml"), F_OK))
         return 1168; /* ERROR_NOT_FOUND */
-    return save(path(dir, utf8(profile), ".eap.xml"), utf8(eap));
+    return save(path(dir, name, ".eap.xml"), utf8(eap));
 }
 
 unsigned WlanDeleteProfile(char *dir, char *guid, wchar16 *profile, void *reserved)
 {
+    char *name = utf8(profile);
     if (memcmp(guid, adapter, 16))
         return 87;
-    remove(path(dir, utf8(profile), ".eap.xml"));
-    return remove(path(dir, utf8(profile), ".xml")) ? 1168 : 0;
+    remove(path(dir, name, ".eap.xml"));
+    return remove(path(dir, name, ".xml")) ? 1168 : 0;
 }
