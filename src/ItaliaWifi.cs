@@ -23,7 +23,6 @@ namespace SimpleWifi
             {
                 // Only the first adapter is used; others are ignored.
                 _interface = client.Interfaces.First();
-                args = args.ToArray();
 
                 if (args.Length > 0)
                 {
@@ -67,8 +66,6 @@ namespace SimpleWifi
             var replacedEap = string.Format(eap, username, password);
 
             Console.Write("\r\n{0}\r\n", replacedProfile);
-
-            var client = new WlanClient();
 
             // The profile must be stored before SetEAP, which looks the profile up by this SSID;
             // AllUser makes it visible to every account, and true overwrites an existing profile
