@@ -19,7 +19,7 @@ namespace SimpleWifi
         /// The interface argument is not kept; the base receives null, so only the adapter and
         /// address supplied here drive the overrides.
         /// </summary>
-        internal WiredAccessPoint(WlanInterface interfac, WlanAvailableNetwork network,NetworkInterface ni, UnicastIPAddressInformation ip) : base(null, network)
+        internal WiredAccessPoint(WlanInterface wlanInterface, WlanAvailableNetwork network,NetworkInterface ni, UnicastIPAddressInformation ip) : base(null, network)
         {
             _ni = ni;
             _ip = ip;
@@ -33,7 +33,7 @@ namespace SimpleWifi
         public override string DisplayName { get { return string.Format("{0} over {1}", _ip.Address.ToString(), InterfaceName); } }
         public override string Name { get { return InterfaceName; } }
 
-        public override uint SignalStrength { get { return (uint)100; } }
+        public override uint SignalStrength { get { return 100; } }
         public override bool HasProfile { get { try { return true; } catch { return false; } } }
         public override bool IsSecure { get { return true; } }
         public override WlanInterfaceState InterfaceState
